@@ -56,7 +56,9 @@ namespace WebServicesWizard
 				if (Environment.GetCommandLineArgs().Length > 1) 
 				{
 					m_IsRunningFromCommandLine = true;
-					RunFromCommandLine();
+					// Run once the form is shown: under Mono a form closed inside its Load event
+					// keeps receiving paint messages and the process never exits.
+					this.BeginInvoke(new MethodInvoker(this.RunFromCommandLine));
 				}
 				else
 				{
