@@ -51,9 +51,9 @@ namespace WebServicesWizard
 		{
 			try
 			{
-				// Argument 0 is the executable path, so any extra argument switches to unattended
-				// mode.
-				if (Environment.GetCommandLineArgs().Length > 1) 
+				// Argument 0 is the executable path. A numeric first argument is the theme that
+				// Program applies; any other extra argument switches to unattended mode.
+				if (Environment.GetCommandLineArgs().Length > 1 && !int.TryParse(Environment.GetCommandLineArgs()[1], out int theme)) 
 				{
 					m_IsRunningFromCommandLine = true;
 					// Run once the form is shown: under Mono a form closed inside its Load event

@@ -197,6 +197,39 @@ namespace WebServicesWizard.Tests
 			}
 		}
 
+		[Fact]
+		public void ThemeArgumentColoursTheWizardOnStepOne()
+		{
+			Assert.Equal(ColorTranslator.FromHtml("#c0d3eb").ToArgb(), RunMainWith("16"));
+			Assert.Equal(Color.FromArgb(191, 219, 255).ToArgb(), RunMainWith("99"));
+		}
+
+		/// <summary>
+		/// Runs Program.Main as the start does, and returns the colour of the wizard it shows
+		/// on step 1.
+		/// </summary>
+		private static int RunMainWith(string argument)
+		{
+			int colour = 0;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 300;
+			timer.Tick += (sender, e) =>
+			{
+				timer.Stop();
+				Form wizard = Application.OpenForms[Application.OpenForms.Count - 1];
+				if (Get<Panel>(wizard, "panelUrl").Visible && !Get<Panel>(wizard, "panelResults").Visible)
+				{
+					colour = wizard.BackColor.ToArgb();
+				}
+				wizard.Close();
+			};
+			timer.Start();
+			MethodInfo main = typeof(frmWizard).Assembly.GetType("WebServicesWizard.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+			main.Invoke(null, new object[] { new string[] { argument } });
+			timer.Dispose();
+			return colour;
+		}
+
 		private static void LoadWithBasicLogin(frmWizard wizard, string url, string answer)
 		{
 			Get<CheckBox>(wizard, "cbAuthenticate").Checked = true;
