@@ -510,9 +510,9 @@ namespace WebServicesWizard
 				// Build the operations that need to be generated
 				foreach (DataGridViewRow row in this.dgOperations.SelectedRows)
 				{
-					// Row index equals list index because the grid is filled from this list in
-					// order, one row per operation.
-					m_lstGlobalOps[row.Index].ShouldGenerate = true;
+					// The table is filled from this list in order, one row per operation. Sorting
+					// the grid reorders its rows, so the table row bound to the grid row gives the index.
+					m_lstGlobalOps[((DataTable)this.dgOperations.DataSource).Rows.IndexOf(((DataRowView)row.DataBoundItem).Row)].ShouldGenerate = true;
 				}
 
 				// Folder and file are joined with a backslash, e.g. "C:\out" and "svc.apl" give

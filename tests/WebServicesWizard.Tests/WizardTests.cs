@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -47,8 +48,10 @@ namespace WebServicesWizard.Tests
 				DataGridView grid = Get<DataGridView>(wizard, "dgOperations");
 				Assert.Equal(new[] { "ShopPort GetPrice RequestResponse", "ShopPort Ship OneWay", "AdminPort Ping RequestResponse" },
 					new[] { Row(grid, 0), Row(grid, 1), Row(grid, 2) });
+				// Sorted by operation, descending: Ship, Ping, GetPrice
+				grid.Sort(grid.Columns[1], ListSortDirection.Descending);
 				grid.ClearSelection();
-				grid.Rows[0].Selected = true;
+				grid.Rows[2].Selected = true;
 				Generate(wizard, folder, "rb12");
 				Assert.Contains("successfully", Get<Label>(wizard, "txtResults").Text);
 			}
