@@ -70,6 +70,7 @@ namespace ProxyGeneration
 			log.AppendLine("WSDL: " + this.m_uri);
 			List<Binding> bindings = new List<Binding>();
 			Binding binding = null;
+			string versionName = null;
 			// The operations come grouped by port type, so a new port type starts a new class
 			foreach (GlobalOperation op in ops)
 			{
@@ -81,8 +82,9 @@ namespace ProxyGeneration
 				{
 					binding = FindBinding(op.PortType, soapVersion);
 					bindings.Add(binding);
+					versionName = VersionName(VersionOf(binding));
 					proxy.AppendLine("\t\t\tFunctional Class: " + op.PortType.Name);
-					proxy.AppendLine("\t\t\t\tDescription: " + VersionName(VersionOf(binding)) + " proxy; endpoints in " + configName);
+					proxy.AppendLine("\t\t\t\tDescription: " + versionName + " proxy; endpoints in " + configName);
 					proxy.AppendLine("\t\t\t\tFunctions");
 				}
 				proxy.AppendLine("\t\t\t\t\tFunction: " + op.Operation.Name);
@@ -98,7 +100,7 @@ namespace ProxyGeneration
 				{
 					proxy.AppendLine("\t\t\t\t\t\t\t" + input.Value + ": " + input.Key);
 				}
-				log.AppendLine("Generated: " + op.PortType.Name + ", " + op.Operation.Name + ", " + VersionName(VersionOf(binding)));
+				log.AppendLine("Generated: " + op.PortType.Name + ", " + op.Operation.Name + ", " + versionName);
 			}
 			log.AppendLine("Proxy: " + proxyPath);
 			log.AppendLine("Config: " + configPath);
@@ -196,10 +198,10 @@ namespace ProxyGeneration
 		{
 			foreach (OperationBinding operationBinding in binding.Operations)
 			{
-				SoapOperationBinding soapOperation = (SoapOperationBinding)operationBinding.Extensions.Find(typeof(SoapOperationBinding));
-				if (operationBinding.Name == operationName && soapOperation != null)
+				if (operationBinding.Name == operationName)
 				{
-					return soapOperation.SoapAction;
+					SoapOperationBinding soapOperation = (SoapOperationBinding)operationBinding.Extensions.Find(typeof(SoapOperationBinding));
+					return (soapOperation == null) ? string.Empty : soapOperation.SoapAction;
 				}
 			}
 			return string.Empty;
