@@ -55,10 +55,15 @@ namespace WebServicesWizard
 				// Program applies; any other extra argument switches to unattended mode.
 				if (Environment.GetCommandLineArgs().Length > 1 && !int.TryParse(Environment.GetCommandLineArgs()[1], out int theme)) 
 				{
-					m_IsRunningFromCommandLine = true;
-					// Run once the form is shown: under Mono a form closed inside its Load event
-					// keeps receiving paint messages and the process never exits.
-					this.BeginInvoke(new MethodInvoker(this.RunFromCommandLine));
+					// Hiding the form from the taskbar recreates its window, which raises Load
+					// again; the run starts only the first time.
+					if (!m_IsRunningFromCommandLine)
+					{
+						m_IsRunningFromCommandLine = true;
+						// Run once the form is shown: under Mono a form closed inside its Load event
+						// keeps receiving paint messages and the process never exits.
+						this.BeginInvoke(new MethodInvoker(this.RunFromCommandLine));
+					}
 				}
 				else
 				{
@@ -995,6 +1000,11 @@ namespace WebServicesWizard
 				this.lstMessages.Visible = true;
 				this.lblResults.Top = 15;
 				this.txtResults.Top = 15;
+				// An unattended run's form is invisible, so the error is shown in a message box too.
+				if (m_IsRunningFromCommandLine)
+				{
+					MessageBox.Show(this.txtResults.Text + ": " + ex.Message);
+				}
 			}
 			catch (Exception exc)
 			{
@@ -1052,6 +1062,12 @@ namespace WebServicesWizard
 					// Every operation is selected, so all of them are generated.
 					this.dgOperations.SelectAll();
 				}
+				else
+				{
+					// The error has been shown, and there is nothing to generate.
+					this.Close();
+					return;
+				}
 
 				// Derive the default output folder and file name from the .wsdl path
 				FileInfo info = new FileInfo(txtURL.Text);
@@ -1069,8 +1085,13 @@ namespace WebServicesWizard
 				// Because unattended mode is set, generation messages are written to the log file
 				// instead of the screen.
 				KickoffGeneration();
+				// The results page is invisible, so a failed generation is shown in a message box.
+				if (this.lastException != null)
+				{
+					MessageBox.Show("The wizard was unsuccessful: " + this.lastException.Message);
+				}
 
-				// Success!  Close the wizard
+				// Done: close the wizard
 				this.Close();
 			}
 			catch (Exception ex)
@@ -1079,6 +1100,7 @@ namespace WebServicesWizard
 					ex.Message + Environment.NewLine +
 					"Please check your arguments and try again." + Environment.NewLine + "First arg should be full path of .wsdl file; second optional arg should be the SOAP version, e.g., 'SOAP1.1'",
 					"Team Developer Web Services");
+				this.Close();
 			}
 		}
 

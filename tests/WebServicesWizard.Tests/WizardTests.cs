@@ -114,27 +114,22 @@ namespace WebServicesWizard.Tests
 		}
 
 		[Fact]
-		public void UnattendedRunWritesTheThreeFilesBesideTheWsdl()
+		public void UnattendedRunWritesTheThreeFilesBesideTheWsdlOrShowsItsError()
 		{
 			string wsdl = Sample(NewFolder());
-			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + typeof(frmWizard).Assembly.Location + "\" \"" + wsdl + "\" SOAP1.2");
-			start.UseShellExecute = false;
-			start.EnvironmentVariables["MONO_IOMAP"] = "all";
-			using (Process process = Process.Start(start))
-			{
-				bool exited = process.WaitForExit(60000);
-				if (!exited)
-				{
-					process.Kill();
-				}
-				Assert.True(exited);
-			}
+			Assert.True(RunUnattended(wsdl, 60000));
 			string folder = Path.GetDirectoryName(wsdl);
 			Assert.Contains("Function: Ping", File.ReadAllText(Path.Combine(folder, "shop.apl")));
 			Assert.Contains("name=\"AdminSoap12Port\"", File.ReadAllText(Path.Combine(folder, "shop.config")));
 			string[] log = File.ReadAllLines(Path.Combine(folder, "shop.log"));
 			Assert.Equal("Generated: AdminPort, Ping, SOAP 1.2", log[log.Length - 4]);
 			Assert.Equal("Operation 'Ship': value 'delay' of type 'http://www.w3.org/2001/XMLSchema:duration' is generated as String", log[log.Length - 1]);
+			// A failed load or generation waits in a message box for the user, and runs once
+			Assert.False(RunUnattended(Path.Combine(folder, "missing.wsdl"), 5000));
+			string noBinding = Path.Combine(NewFolder(), "shop.wsdl");
+			File.WriteAllText(noBinding, File.ReadAllText(SampleFile).Replace("type=\"tns:AdminPort\"", "type=\"tns:NoPort\""));
+			Assert.False(RunUnattended(noBinding, 5000));
+			Assert.Equal(new[] { log[log.Length - 1] }, File.ReadAllLines(Path.ChangeExtension(noBinding, ".log")));
 		}
 
 		[Fact]
@@ -231,6 +226,26 @@ namespace WebServicesWizard.Tests
 			main.Invoke(null, new object[] { new string[] { argument } });
 			timer.Dispose();
 			return colour;
+		}
+
+		/// <summary>
+		/// Starts the wizard unattended on the description with SOAP 1.2, and tells whether it
+		/// exited within the time; one still running then is stopped.
+		/// </summary>
+		private static bool RunUnattended(string wsdl, int milliseconds)
+		{
+			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + typeof(frmWizard).Assembly.Location + "\" \"" + wsdl + "\" SOAP1.2");
+			start.UseShellExecute = false;
+			start.EnvironmentVariables["MONO_IOMAP"] = "all";
+			using (Process process = Process.Start(start))
+			{
+				bool exited = process.WaitForExit(milliseconds);
+				if (!exited)
+				{
+					process.Kill();
+				}
+				return exited;
+			}
 		}
 
 		private static void LoadWithBasicLogin(frmWizard wizard, string url, string answer)
