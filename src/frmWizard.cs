@@ -53,7 +53,7 @@ namespace WebServicesWizard
 			{
 				// Argument 0 is the executable path. A numeric first argument is the theme that
 				// Program applies; any other extra argument switches to unattended mode.
-				if (Environment.GetCommandLineArgs().Length > 1 && !int.TryParse(Environment.GetCommandLineArgs()[1], out int theme)) 
+				if (Environment.GetCommandLineArgs().Length > 1 && !int.TryParse(Environment.GetCommandLineArgs()[1], out _)) 
 				{
 					// Hiding the form from the taskbar recreates its window, which raises Load
 					// again; the run starts only the first time.
