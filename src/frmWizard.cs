@@ -869,7 +869,7 @@ namespace WebServicesWizard
 					// Spare width is shared equally using integer division. For example, grid 441,
 					// columns 100+150+60 and allowance 3 give (441-313)/3 = 42, so widths become
 					// 142, 192 and 102.
-					int fillerWidth = Convert.ToInt32((this.dgOperations.Width - (col1Width + col2Width + col3Width + VScrollWidth)) / 3);
+					int fillerWidth = (this.dgOperations.Width - (col1Width + col2Width + col3Width + VScrollWidth)) / 3;
 					this.dgOperations.Columns[0].Width = col1Width + fillerWidth;
 					this.dgOperations.Columns[1].Width = col2Width + fillerWidth;
 					this.dgOperations.Columns[2].Width = col3Width + fillerWidth;
