@@ -701,8 +701,8 @@ namespace WebServicesWizard
 							CredentialCache cc = new CredentialCache();
 							string userID = login.userID;
 							string password = login.password;
-							string uRI = uri.AbsoluteUri;
-							Uri cacheUri = new Uri(uRI.Substring(0, uRI.IndexOf(uri.AbsolutePath)));
+							string absoluteUri = uri.AbsoluteUri;
+							Uri cacheUri = new Uri(absoluteUri.Substring(0, absoluteUri.IndexOf(uri.AbsolutePath)));
 							if (this.rbAuthenticateBasic.Checked)
 							{
 								cc.Add(cacheUri, "Basic", new System.Net.NetworkCredential(userID, password));
