@@ -570,8 +570,7 @@ namespace WebServicesWizard
 				{
 					if (m_IsRunningFromCommandLine)
 					{
-						string outputPath = txtFolder.Text + "\\" + txtLog.Text;
-						StreamWriter logFile = new StreamWriter(outputPath, true);
+						StreamWriter logFile = new StreamWriter(logPath, true);
 						foreach (string message in WarningSystem.Messages)
 						{
 
